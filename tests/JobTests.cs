@@ -18,6 +18,8 @@ public class JobTests
 	[Fact]
 	public void OpensTheChosenHouseWithItsGuide()
 	{
+		var log = new System.IO.StringWriter();
+		System.Console.SetOut(log);
 		foreach (var house in new[] { 1, 2 })
 		{
 			var example = Open(house, 0.1f);
@@ -27,6 +29,7 @@ public class JobTests
 			Assert.Equal(new[] { chosen }, screen.houses.Where(item => item.activeSelf));
 			Assert.Equal(new[] { example.Parts[0] }, parts.Where(part => part.activeSelf));
 			Assert.Equal(new[] { example.Parts[0] }, parts.Where(part => part.GetComponent<DragDropScript>().enabled));
+			Assert.Contains("screen view: Puzzle Scene", log.ToString());
 
 			Engine.Play(0.2f);
 			var content = screen.scrollContent[house - 1];
